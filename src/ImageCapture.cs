@@ -22,6 +22,7 @@ namespace JalbeTix.DotNet
             XENON1900,
             IT4600,
             DR4800,
+            MIKA,
         }
         public enum RoiType
         {
