@@ -518,10 +518,11 @@ namespace JalbeTix.DotNet
                 string command = Encoding.GetEncoding("Shift_JIS").GetString(response, offset, numBytesRead - offset);
                 if (0 == String.Compare("IMGSHP2P", 0, command, 0, 8))
                 {
-                    // The declared length counts payload bytes after the CR, so bytes already in
-                    // the first chunk are subtracted.
+                    // The declared length counts payload bytes after the CR. Those that came in
+                    // the first chunk start the buffer, and the rest are read after them.
                     int numBytesLeft = numBytesExpected - (numBytesRead - offset);
-                    byte[] bmpBuffer = new byte[numBytesLeft];
+                    byte[] bmpBuffer = new byte[numBytesExpected];
+                    Array.Copy(response, offset, bmpBuffer, 0, numBytesRead - offset);
                     // Blocks until the payload is complete; only abort ends it early.
                     while (0 < numBytesLeft)
                     {
