@@ -158,18 +158,17 @@ namespace JalbeTix.DotNet.Stubs
         /// </summary>
         static void Ship(int left, int right, int top, int bottom)
         {
+            byte[] tag = Encoding.ASCII.GetBytes("IMGSHP2P");
             byte[] bmp = Bitmap(left, right, top, bottom);
-            MemoryStream payload = new MemoryStream();
-            payload.Write(Encoding.ASCII.GetBytes("IMGSHP2P"), 0, 8);
-            payload.WriteByte(CHAR_GS);
-            payload.Write(bmp, 0, bmp.Length);
             MemoryStream frame = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(frame);
             writer.Write(CHAR_SYNC);
             writer.Write((byte)0xFE);
-            writer.Write((int)payload.Length);
+            writer.Write(tag.Length + 1 + bmp.Length);
             writer.Write(CHAR_CR);
-            writer.Write(payload.ToArray());
+            writer.Write(tag);
+            writer.Write(CHAR_GS);
+            writer.Write(bmp);
             Send(frame.ToArray());
         }
 
