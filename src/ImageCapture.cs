@@ -523,14 +523,21 @@ namespace JalbeTix.DotNet
                     int numBytesLeft = numBytesExpected - (numBytesRead - offset);
                     byte[] bmpBuffer = new byte[numBytesExpected];
                     Array.Copy(response, offset, bmpBuffer, 0, numBytesRead - offset);
-                    // Blocks until the payload is complete; only abort ends it early.
+                    // Blocks until the payload is complete; abort or a closed port ends it early.
                     while (0 < numBytesLeft)
                     {
                         if (mIsRequestedAbort)
                         {
                             return false;
                         }
-                        numBytesLeft -= serialPort.Read(bmpBuffer, bmpBuffer.Length - numBytesLeft, numBytesLeft);
+                        try
+                        {
+                            numBytesLeft -= serialPort.Read(bmpBuffer, bmpBuffer.Length - numBytesLeft, numBytesLeft);
+                        }
+                        catch (Exception)
+                        {
+                            return false;
+                        }
                     }
                     // The BMP starts after the first GS. Without a GS the buffer becomes empty and
                     // no bitmap is made.

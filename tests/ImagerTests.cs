@@ -134,6 +134,23 @@ namespace JalbeTix.DotNet.Tests
         }
 
         [Fact]
+        public void ClosingDuringAnImageTransferEndsTheReadAndTheEventGoesOn()
+        {
+            using (RawPort port = new RawPort())
+            {
+                ImageCapture capture = new ImageCapture();
+                int handled = 0;
+                capture.AddSerialDataReveicedEventHandler((sender, e) => Interlocked.Increment(ref handled));
+                capture.Open(RawPort.PortName);
+                // It declares 100 bytes, of which the tag came, so the read waits for the rest.
+                port.Write("\u0016\u00fe\u0064\0\0\0\rIMGSHP2P");
+                Thread.Sleep(500);
+                capture.Close();
+                ImagerStandInProcess.PumpUntil(() => 1 == handled);
+            }
+        }
+
+        [Fact]
         public void ExposureIsJudgedOnTheCentralHalfAboveMean100()
         {
             Assert.False(ImageCapture.IsValidExposure(null));
