@@ -576,8 +576,8 @@ namespace JalbeTix.DotNet
                 }
                 else
                 {
-                    // Other framed replies decode exactly the declared length.
-                    s = Encoding.GetEncoding("Shift_JIS").GetString(response, offset, numBytesExpected);
+                    // Other framed replies decode the declared length, or the bytes that came if fewer.
+                    s = Encoding.GetEncoding("Shift_JIS").GetString(response, offset, Math.Min(numBytesExpected, numBytesRead - offset));
                 }
             }
             else

@@ -134,6 +134,21 @@ namespace JalbeTix.DotNet.Tests
         }
 
         [Fact]
+        public void AFramedTextReplyIsOnlyTheBytesThatCame()
+        {
+            using (RawPort port = new RawPort())
+            {
+                ImageCapture capture = new ImageCapture();
+                capture.Open(RawPort.PortName);
+                // It declares 16 bytes, of which 3 came.
+                port.Write("\u0016\u00fe\u0010\0\0\0\rABC");
+                ImagerStandInProcess.PumpUntil(() => null != capture.Message);
+                Assert.Equal("ABC", capture.Message);
+                capture.Close();
+            }
+        }
+
+        [Fact]
         public void ClosingDuringAnImageTransferEndsTheReadAndTheEventGoesOn()
         {
             using (RawPort port = new RawPort())
