@@ -667,9 +667,12 @@ namespace JalbeTix.DotNet
                 }
                 mState = StateType.SHIP_IMAGE;
 
-                // A ship timeout does not end the capture. The exposure check then uses the flag
-                // from the last image received.
-                ShipImage(mSerialPort);
+                // A ship timeout or abort ends the capture, so the exposure check below always
+                // reads the flag of the image just received.
+                if (!ShipImage(mSerialPort))
+                {
+                    return false;
+                }
                 if (isEnabledAutoExposure && !mIsValidExposure)
                 {
                     continue;

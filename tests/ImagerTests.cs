@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -162,6 +163,24 @@ namespace JalbeTix.DotNet.Tests
                 Thread.Sleep(500);
                 capture.Close();
                 ImagerStandInProcess.PumpUntil(() => 1 == handled);
+            }
+        }
+
+        [Fact]
+        public async Task ACaptureWhoseImageNeverComesFails()
+        {
+            using (RawPort port = new RawPort())
+            {
+                ImageCapture capture = new ImageCapture();
+                capture.Roi = ImageCapture.RoiType.QUARTER_SIZE;
+                capture.Open(RawPort.PortName);
+                Task<bool> captured = Task.Run(() => capture.CaptureImage(false, false, false));
+                port.WaitFor("IMGDFT!");
+                port.Write("IMGDFT\u0006!");
+                // The image that IMGSHP asks for never comes.
+                port.WaitFor("IMGSHP");
+                Assert.False(await captured);
+                capture.Close();
             }
         }
 
