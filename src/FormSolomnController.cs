@@ -510,9 +510,15 @@ namespace JalbeTix.DotNet
         lock (mLockObject)
         {
           // The PictureBox gets its own copy of the bitmap, separate from the object that
-          // mImageCapture.Bitmap returned.
+          // mImageCapture.Bitmap returned. That object and the image shown before are released.
+          Image imageLast = mPictureBoxBitmap.Image;
           mPictureBoxBitmap.Image =
             (Bitmap)((Bitmap)bmp).Clone();
+          bmp.Dispose();
+          if (null != imageLast)
+          {
+            imageLast.Dispose();
+          }
         }
       }
     }
@@ -598,6 +604,10 @@ namespace JalbeTix.DotNet
             ImageCapture.IsValidExposure(bmpLatest))
           {
             DrawPictureBox(bmpLatest);
+          }
+          else
+          {
+            bmpLatest.Dispose();
           }
         }
         catch (Exception ex)
@@ -708,6 +718,7 @@ namespace JalbeTix.DotNet
 
         Bitmap bmp = (Bitmap)mPictureBoxBitmap.Image.Clone();
         bmp.Save(app.FileName);
+        bmp.Dispose();
       }
     }
 

@@ -558,6 +558,10 @@ namespace JalbeTix.DotNet
                         // Uses the same lock the Bitmap getter clones under.
                         lock (mLockObject)
                         {
+                            if (null != mBitmapLast)
+                            {
+                                mBitmapLast.Dispose();
+                            }
                             try
                             {
                                 mBitmapLast = new Bitmap(new MemoryStream(bmpBuffer));

@@ -41,6 +41,7 @@ namespace JalbeTix.DotNet.Tests
                 imager.Type("");
                 ImagerStandInProcess.PumpUntil(() => null != picture.Image);
                 Assert.Equal(new Size(838, 640), picture.Image.Size);
+                Image first = picture.Image;
                 imager.WaitForSnap();
                 imager.Type("");
                 ImagerStandInProcess.PumpUntil(() => 838 != picture.Image.Width);
@@ -49,6 +50,8 @@ namespace JalbeTix.DotNet.Tests
                 ImageCapture capture = Field<ImageCapture>(form, "mImageCapture");
                 form.Close();
                 Assert.False(capture.IsOpen);
+                // The window let go of the image that it showed before.
+                Assert.Throws<ArgumentException>(() => first.Width);
             }
         }
 
