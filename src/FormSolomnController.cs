@@ -63,6 +63,7 @@ namespace JalbeTix.DotNet
       }
       catch (Exception ex)
       {
+        MessageBox.Show(ex.Message);
       }
     }
 
@@ -121,8 +122,8 @@ namespace JalbeTix.DotNet
           mImageCapture.IsEnabledAiming = mCheckBoxAiming.Checked;
           mImageCapture.IsEnabledLed = mCheckBoxLed.Checked;
 
-          // The loop ends only when a capture returns true and the mode is not continuous. A false
-          // return, or an exception, retries while the loop flag stays set.
+          // The loop ends when a capture returns true and the mode is not continuous, or on an
+          // exception, which is shown. A false return retries while the loop flag stays set.
           if (
             mImageCapture.CaptureImage(
               mIsEnabledWaitTrigger,
@@ -136,6 +137,8 @@ namespace JalbeTix.DotNet
         }
         catch (Exception ex)
         {
+          MessageBox.Show(ex.Message);
+          break;
         }
       }
 
