@@ -218,6 +218,7 @@ namespace JalbeTix.DotNet
           mImageCapture.IsRequestedAbort = true;
           FormTrigger formTrigger = new FormTrigger(mImageCapture);
           formTrigger.ShowDialog();
+          formTrigger.Dispose();
         }
 
         mThreadImageCapture.Join();
