@@ -9,7 +9,7 @@ namespace JalbeTix.DotNet
   public partial class FormSolomnController : Form
   {
     private bool mIsEnabledLoopCaptureImage;
-    private bool mIsEnabledLoopInifinity;
+    private bool mIsEnabledLoopInfinity;
     private bool mIsEnabledWaitTrigger;
     private bool mIsEnabledAutoExposure;
     private bool mIsEnabledSnapImage = true;
@@ -35,7 +35,7 @@ namespace JalbeTix.DotNet
 
       ImageCapture.GetPortList(mListBoxSerialPort);
       mImageCapture = new ImageCapture();
-      mImageCapture.AddSerialDataReveicedEventHandler(
+      mImageCapture.AddSerialDataReceivedEventHandler(
         mSerialPort_DataReceived);
     }
 
@@ -130,7 +130,7 @@ namespace JalbeTix.DotNet
               mIsEnabledSnapImage,
               mIsEnabledAutoExposure)
               &&
-             mIsEnabledLoopInifinity == false)
+             mIsEnabledLoopInfinity == false)
           {
             break;
           }
@@ -192,7 +192,7 @@ namespace JalbeTix.DotNet
         ThreadState.Stopped == mThreadImageCapture.ThreadState)
       {
         mIsEnabledLoopCaptureImage = true;
-        mIsEnabledLoopInifinity = isContinuousCapture;
+        mIsEnabledLoopInfinity = isContinuousCapture;
         mIsEnabledWaitTrigger = isEnabledWaitTrigger;
         mIsEnabledAutoExposure = isEnabledAutoExposure;
         mThreadImageCapture = new Thread(LoopCaptureImage);

@@ -69,7 +69,7 @@ namespace JalbeTix.DotNet
         {
             mSerialPort = new SerialPort();
             // Registered before any Open, so every read on this port goes through ReceiveData.
-            // Handlers added with AddSerialDataReveicedEventHandler run on the same event.
+            // Handlers added with AddSerialDataReceivedEventHandler run on the same event.
             mSerialPort.DataReceived += new SerialDataReceivedEventHandler(mSerialPort_DataReceived);
             mSerialPort.BaudRate = 115200;
             SetProductFeatures();
@@ -179,7 +179,7 @@ namespace JalbeTix.DotNet
                 mIsRequestedAbort = value;
             }
         }
-        public void AddSerialDataReveicedEventHandler(SerialDataReceivedEventHandler eventHandler)
+        public void AddSerialDataReceivedEventHandler(SerialDataReceivedEventHandler eventHandler)
         {
             mSerialPort.DataReceived += eventHandler;
         }

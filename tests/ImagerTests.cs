@@ -65,7 +65,7 @@ namespace JalbeTix.DotNet.Tests
                 Field<Button>(form, "mButtonConnect").PerformClick();
                 ImageCapture capture = Field<ImageCapture>(form, "mImageCapture");
                 int shipped = 0;
-                capture.AddSerialDataReveicedEventHandler((sender, e) =>
+                capture.AddSerialDataReceivedEventHandler((sender, e) =>
                 {
                     if (capture.IsBitmap)
                     {
@@ -159,7 +159,7 @@ namespace JalbeTix.DotNet.Tests
             {
                 ImageCapture capture = new ImageCapture();
                 int handled = 0;
-                capture.AddSerialDataReveicedEventHandler((sender, e) => Interlocked.Increment(ref handled));
+                capture.AddSerialDataReceivedEventHandler((sender, e) => Interlocked.Increment(ref handled));
                 capture.Open(RawPort.PortName);
                 // It declares 100 bytes, of which the tag came, so the read waits for the rest.
                 port.Write("\u0016\u00fe\u0064\0\0\0\rIMGSHP2P");
