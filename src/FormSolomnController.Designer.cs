@@ -21,7 +21,7 @@ namespace JalbeTix.DotNet
       this.mListBoxSerialPort = new System.Windows.Forms.ListBox();
       this.mButtonSaveImage = new System.Windows.Forms.Button();
       this.mGroupBoxImageSize = new System.Windows.Forms.GroupBox();
-      this.mRadioButtonImageWide = new System.Windows.Forms.RadioButton();
+      this.mRadioButtonImageQuarter = new System.Windows.Forms.RadioButton();
       this.mRadioButtonImageFull = new System.Windows.Forms.RadioButton();
       this.mPictureBoxBitmap = new System.Windows.Forms.PictureBox();
       this.mMenuStripMain = new System.Windows.Forms.MenuStrip();
@@ -98,7 +98,7 @@ namespace JalbeTix.DotNet
       // 
       // mGroupBoxImageSize
       // 
-      this.mGroupBoxImageSize.Controls.Add(this.mRadioButtonImageWide);
+      this.mGroupBoxImageSize.Controls.Add(this.mRadioButtonImageQuarter);
       this.mGroupBoxImageSize.Controls.Add(this.mRadioButtonImageFull);
       this.mGroupBoxImageSize.Location = new System.Drawing.Point(17, 278);
       this.mGroupBoxImageSize.Name = "mGroupBoxImageSize";
@@ -107,15 +107,15 @@ namespace JalbeTix.DotNet
       this.mGroupBoxImageSize.TabStop = false;
       this.mGroupBoxImageSize.Text = "画像サイズ";
       // 
-      // mRadioButtonImageWide
+      // mRadioButtonImageQuarter
       // 
-      this.mRadioButtonImageWide.AutoSize = true;
-      this.mRadioButtonImageWide.Location = new System.Drawing.Point(17, 55);
-      this.mRadioButtonImageWide.Name = "mRadioButtonImageWide";
-      this.mRadioButtonImageWide.Size = new System.Drawing.Size(52, 19);
-      this.mRadioButtonImageWide.TabIndex = 1;
-      this.mRadioButtonImageWide.Text = "1/4";
-      this.mRadioButtonImageWide.UseVisualStyleBackColor = true;
+      this.mRadioButtonImageQuarter.AutoSize = true;
+      this.mRadioButtonImageQuarter.Location = new System.Drawing.Point(17, 55);
+      this.mRadioButtonImageQuarter.Name = "mRadioButtonImageQuarter";
+      this.mRadioButtonImageQuarter.Size = new System.Drawing.Size(52, 19);
+      this.mRadioButtonImageQuarter.TabIndex = 1;
+      this.mRadioButtonImageQuarter.Text = "1/4";
+      this.mRadioButtonImageQuarter.UseVisualStyleBackColor = true;
       // 
       // mRadioButtonImageFull
       // 
@@ -416,7 +416,7 @@ namespace JalbeTix.DotNet
     private System.Windows.Forms.ListBox mListBoxSerialPort;
     private System.Windows.Forms.Button mButtonSaveImage;
     private System.Windows.Forms.GroupBox mGroupBoxImageSize;
-    private System.Windows.Forms.RadioButton mRadioButtonImageWide;
+    private System.Windows.Forms.RadioButton mRadioButtonImageQuarter;
     private System.Windows.Forms.RadioButton mRadioButtonImageFull;
     private System.Windows.Forms.PictureBox mPictureBoxBitmap;
     private System.Windows.Forms.MenuStrip mMenuStripMain;

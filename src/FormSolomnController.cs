@@ -166,7 +166,7 @@ namespace JalbeTix.DotNet
       {
         return ImageCapture.RoiType.FULL_SIZE;
       }
-      else if (mRadioButtonImageWide.Checked)
+      else if (mRadioButtonImageQuarter.Checked)
       {
         return ImageCapture.RoiType.QUARTER_SIZE;
       }

@@ -37,7 +37,7 @@ namespace JalbeTix.DotNet.Tests
                 PictureBox picture = Field<PictureBox>(form, "mPictureBoxBitmap");
                 imager.WaitForSnap();
                 // The size chosen while a snap waits applies from the next pull on.
-                Field<RadioButton>(form, "mRadioButtonImageWide").Checked = true;
+                Field<RadioButton>(form, "mRadioButtonImageQuarter").Checked = true;
                 imager.Type("");
                 ImagerStandInProcess.PumpUntil(() => null != picture.Image);
                 Assert.Equal(new Size(838, 640), picture.Image.Size);
