@@ -387,7 +387,7 @@ namespace JalbeTix.DotNet
       this.Name = "FormSolomnController";
       this.Text = "Solomon Controller";
       this.Load += new System.EventHandler(this.FormSolomnController_Load);
-      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSolomnController_FormClosing);
       this.mGroupBoxImageSize.ResumeLayout(false);
       this.mGroupBoxImageSize.PerformLayout();
       ((System.ComponentModel.ISupportInitialize)(this.mPictureBoxBitmap)).EndInit();

@@ -687,7 +687,7 @@ namespace JalbeTix.DotNet
     /// <summary>
     /// 画面を閉じるとき
     /// </summary>
-    private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+    private void FormSolomnController_FormClosing(object sender, FormClosingEventArgs e)
     {
       ClosePort();
     }

@@ -40,11 +40,11 @@ namespace JalbeTix.DotNet
             // resource.
             this.Text = this.mLabelTitle.Text;
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void mButtonOkay_Click(object sender, EventArgs e)
         {
             Close();
         }
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void mLinkLabelHomePage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The label's text is handed to the shell, which opens it with the default handler for
             // that URL.
@@ -76,7 +76,7 @@ namespace JalbeTix.DotNet
             mButtonOkay.TabIndex = 0;
             mButtonOkay.Text = "OK";
             mButtonOkay.UseVisualStyleBackColor = true;
-            mButtonOkay.Click += new System.EventHandler(this.button1_Click);
+            mButtonOkay.Click += new System.EventHandler(this.mButtonOkay_Click);
             // 
             // mLabelTitle
             // 
@@ -98,7 +98,7 @@ namespace JalbeTix.DotNet
             this.mLinkLabelHomePage.TabIndex = 2;
             this.mLinkLabelHomePage.TabStop = true;
             this.mLinkLabelHomePage.Text = "http://www.homepage.example";
-            this.mLinkLabelHomePage.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.mLinkLabelHomePage.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.mLinkLabelHomePage_LinkClicked);
             // 
             // mLabelVersion
             // 
