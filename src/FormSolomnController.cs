@@ -516,8 +516,7 @@ namespace JalbeTix.DotNet
           // The PictureBox gets its own copy of the bitmap, separate from the object that
           // mImageCapture.Bitmap returned. That object and the image shown before are released.
           Image imageLast = mPictureBoxBitmap.Image;
-          mPictureBoxBitmap.Image =
-            (Bitmap)((Bitmap)bmp).Clone();
+          mPictureBoxBitmap.Image = (Bitmap)bmp.Clone();
           bmp.Dispose();
           if (null != imageLast)
           {
@@ -614,7 +613,7 @@ namespace JalbeTix.DotNet
             bmpLatest.Dispose();
           }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
           MessageBox.Show("Exception is caught here!");
         }
