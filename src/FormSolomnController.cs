@@ -698,20 +698,20 @@ namespace JalbeTix.DotNet
 
     private void mButtonSaveImage_Click(object sender, EventArgs e)
     {
-      SaveFileDialog app = new SaveFileDialog();
+      SaveFileDialog dialog = new SaveFileDialog();
       // The first save opens on the desktop. Later saves open in the last chosen folder.
-      app.InitialDirectory = null == mSelectedPath ?
+      dialog.InitialDirectory = null == mSelectedPath ?
         Environment.GetFolderPath(Environment.SpecialFolder.Desktop) :
         mSelectedPath;
-      app.Title = "Bitmap image";
-      app.FileName = "temp.bmp";
-      app.Filter = "Bitmap File|*.bmp";
+      dialog.Title = "Bitmap image";
+      dialog.FileName = "temp.bmp";
+      dialog.Filter = "Bitmap File|*.bmp";
 
-      if (DialogResult.OK == app.ShowDialog() &&
-        "" != app.FileName)
+      if (DialogResult.OK == dialog.ShowDialog() &&
+        "" != dialog.FileName)
       {
         // The folder is remembered even when no image is available to save.
-        mSelectedPath = System.IO.Path.GetDirectoryName(app.FileName);
+        mSelectedPath = System.IO.Path.GetDirectoryName(dialog.FileName);
 
         if (null == mPictureBoxBitmap.Image)
         {
@@ -720,7 +720,7 @@ namespace JalbeTix.DotNet
         }
 
         Bitmap bmp = (Bitmap)mPictureBoxBitmap.Image.Clone();
-        bmp.Save(app.FileName);
+        bmp.Save(dialog.FileName);
         bmp.Dispose();
       }
     }
